@@ -12,6 +12,7 @@ namespace ZalriTra.IxmeVik.CSV
 
         public SimpleCsvReader(Encoding defaultEncoding = default)
         {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             Encoding = defaultEncoding ?? Encoding.GetEncoding(932); // Shift-JIS.
         }
 
